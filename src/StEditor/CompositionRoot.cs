@@ -18,6 +18,7 @@ namespace StEditor
         private readonly ProgramMessageAdapter _messageAdapter;
         private readonly FunctionMessageAdapter _functionMessageAdapter;
         private readonly FunctionBlockMessageAdapter _functionBlockMessageAdapter;
+        private readonly GlobalVariableListMessageAdapter _globalVariableListMessageAdapter;
         private readonly ProgramDocumentFactory _documentFactory;
         private readonly FunctionDocumentFactory _functionDocumentFactory;
         private readonly FunctionBlockDocumentFactory _functionBlockDocumentFactory;
@@ -46,6 +47,7 @@ namespace StEditor
             _messageAdapter = kernel.Get<ProgramMessageAdapter>();
             _functionMessageAdapter = kernel.Get<FunctionMessageAdapter>();
             _functionBlockMessageAdapter = kernel.Get<FunctionBlockMessageAdapter>();
+            _globalVariableListMessageAdapter = kernel.Get<GlobalVariableListMessageAdapter>();
             _documentFactory = kernel.Get<ProgramDocumentFactory>();
             _functionDocumentFactory = kernel.Get<FunctionDocumentFactory>();
             _functionBlockDocumentFactory = kernel.Get<FunctionBlockDocumentFactory>();
@@ -69,6 +71,7 @@ namespace StEditor
             yield return _messageAdapter;
             yield return _functionMessageAdapter;
             yield return _functionBlockMessageAdapter;
+            yield return _globalVariableListMessageAdapter;
         }
 
         public override IEnumerable<IDocumentFactoryV2> GetDocumentFactoryV2()
